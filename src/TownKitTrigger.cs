@@ -1,0 +1,58 @@
+using UnityEngine;
+
+/// <summary>
+/// When the truck enters, it places the next town piece 40 units ahead of L and destroys L later.
+/// </summary>
+public class TownKitTrigger : MonoBehaviour
+{
+    public GameObject TownKit;
+    public Transform L;
+    public GameObject[] Cars;
+    public GameObject[] Coin;
+    private void Awake()
+    {
+        GenerateCar();
+    }
+    private void OnTriggerEnter(Collider other)
+    {
+        // Matches by name, so other colliders are ignored.
+        if (other.gameObject.name == "FireTruckBody")
+        {
+            GameObject R = Instantiate(TownKit, new Vector3(L.position.x, L.position.y, L.position.z + 40), new Quaternion(0, 0, 0, 0));
+            R.name = "TownKit";
+            // Below speed 40 the old piece stays 15 seconds instead of 10.
+            if (CarSpeed.Instance.CurrentSpeed < 40)
+            {
+                Invoke("DES", 15);
+            }
+            else
+            {
+                Invoke("DES", 10);
+            }
+        }
+    }
+    void DES()
+    {
+        Destroy(L.gameObject);
+    }
+    /// <summary>
+    /// Places two cars at z + 20 and z + 15 of the TownKit prefab's position, then two coins of one
+    /// type at z + 10..19. The coins may share a lane.
+    /// </summary>
+    void GenerateCar()
+    {
+        int I = Random.Range(0, Cars.Length);
+        int P = Random.Range(0, 4);
+        GameObject Car3 = Instantiate(Cars[I], new Vector3(-P, Cars[I].transform.position.y, TownKit.transform.position.z + 20), new Quaternion(0, 0, 0, 0));
+        I = Random.Range(0, Cars.Length);
+        // Redraws until the lane differs from the first car's, so the two cars never share a lane.
+        for (int edit = P; edit == P;)
+            P = Random.Range(0, 4);
+        Car3 = Instantiate(Cars[I], new Vector3(-P, Cars[I].transform.position.y, TownKit.transform.position.z + 15), new Quaternion(0, 0, 0, 0));
+        P = Random.Range(0, 4);
+        int E = Random.Range(0, Coin.Length);
+        Car3 = Instantiate(Coin[E], new Vector3(-P, Coin[E].transform.position.y, TownKit.transform.position.z + Random.Range(10,20)), new Quaternion(0, 0, 0, 0));
+        P = Random.Range(0, 4);
+        Car3 = Instantiate(Coin[E], new Vector3(-P, Coin[E].transform.position.y, TownKit.transform.position.z + Random.Range(10, 20)), new Quaternion(0, 0, 0, 0));
+    }
+}
