@@ -65,10 +65,7 @@ namespace UnityEngine
             copy.transform.localRotation = rotation;
             foreach (Object o in map.Values)
                 if (o is GameObject g)
-                {
-                    g.inScene = true;
                     PlayerLoop.scene.Add(g);
-                }
             foreach (Object o in map.Values)
                 (o as GameObject)?.Wake();
             return copy;
@@ -100,7 +97,6 @@ namespace UnityEngine
     public sealed class GameObject : Object
     {
         internal List<Component> components = new List<Component>();
-        internal bool inScene;
         internal bool kept;
         public string tag;
         public bool activeSelf { get; private set; } = true;
@@ -117,7 +113,6 @@ namespace UnityEngine
         {
             this.name = name;
             transform = new Transform { gameObject = this };
-            this.inScene = inScene;
             if (inScene)
                 PlayerLoop.scene.Add(this);
         }
@@ -145,7 +140,7 @@ namespace UnityEngine
 
         internal void Wake()
         {
-            if (!inScene || !activeSelf)
+            if (!activeSelf || !PlayerLoop.scene.Contains(this))
                 return;
             foreach (Component c in components.ToArray())
                 if (!c.awoken)

@@ -99,7 +99,6 @@ namespace UnityEngine
             if (o is GameObject g)
             {
                 scene.Remove(g);
-                g.inScene = false;
                 g.transform.destroyed = true;
                 g.transform.parent?.children.Remove(g.transform);
                 foreach (Component k in g.components)
