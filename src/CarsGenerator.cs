@@ -26,7 +26,7 @@ public class CarsGenerator : MonoBehaviour
             // The integer Random.Range excludes its upper bound, so P is 0..3 and the lanes are x
             // = 0, -1, -2, -3.
             int P = Random.Range(0, 4);
-            GameObject Car3 = Instantiate(Cars[S], new Vector3(-P, 0, -2), new Quaternion(0, 0, 0, 0));
+            GameObject Car3 = Instantiate(Cars[S], new Vector3(-P, 0, -2), Quaternion.identity);
 
         }
     }

@@ -5,9 +5,10 @@ public class MusicPlayer : MonoBehaviour
     public static MusicPlayer instance;
     void Start()
     {
-        // Destroys only the previous instance's component, not its GameObject. DontDestroyOnLoad
+        // Destroys the previous instance's GameObject, so its music stops. DontDestroyOnLoad
         // keeps this one across scene loads.
-        Destroy(instance);
+        if (instance != null)
+            Destroy(instance.gameObject);
         instance = this;
         DontDestroyOnLoad(this);
     }

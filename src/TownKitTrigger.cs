@@ -18,7 +18,7 @@ public class TownKitTrigger : MonoBehaviour
         // Matches by name, so other colliders are ignored.
         if (other.gameObject.name == "FireTruckBody")
         {
-            GameObject R = Instantiate(TownKit, new Vector3(L.position.x, L.position.y, L.position.z + 40), new Quaternion(0, 0, 0, 0));
+            GameObject R = Instantiate(TownKit, new Vector3(L.position.x, L.position.y, L.position.z + 40), Quaternion.identity);
             R.name = "TownKit";
             // Below speed 40 the old piece stays 15 seconds instead of 10.
             if (CarSpeed.Instance.CurrentSpeed < 40)
@@ -43,16 +43,16 @@ public class TownKitTrigger : MonoBehaviour
     {
         int I = Random.Range(0, Cars.Length);
         int P = Random.Range(0, 4);
-        GameObject Car3 = Instantiate(Cars[I], new Vector3(-P, Cars[I].transform.position.y, TownKit.transform.position.z + 20), new Quaternion(0, 0, 0, 0));
+        GameObject Car3 = Instantiate(Cars[I], new Vector3(-P, Cars[I].transform.position.y, TownKit.transform.position.z + 20), Quaternion.identity);
         I = Random.Range(0, Cars.Length);
         // Redraws until the lane differs from the first car's, so the two cars never share a lane.
         for (int edit = P; edit == P;)
             P = Random.Range(0, 4);
-        Car3 = Instantiate(Cars[I], new Vector3(-P, Cars[I].transform.position.y, TownKit.transform.position.z + 15), new Quaternion(0, 0, 0, 0));
+        Car3 = Instantiate(Cars[I], new Vector3(-P, Cars[I].transform.position.y, TownKit.transform.position.z + 15), Quaternion.identity);
         P = Random.Range(0, 4);
         int E = Random.Range(0, Coin.Length);
-        Car3 = Instantiate(Coin[E], new Vector3(-P, Coin[E].transform.position.y, TownKit.transform.position.z + Random.Range(10,20)), new Quaternion(0, 0, 0, 0));
+        Car3 = Instantiate(Coin[E], new Vector3(-P, Coin[E].transform.position.y, TownKit.transform.position.z + Random.Range(10,20)), Quaternion.identity);
         P = Random.Range(0, 4);
-        Car3 = Instantiate(Coin[E], new Vector3(-P, Coin[E].transform.position.y, TownKit.transform.position.z + Random.Range(10, 20)), new Quaternion(0, 0, 0, 0));
+        Car3 = Instantiate(Coin[E], new Vector3(-P, Coin[E].transform.position.y, TownKit.transform.position.z + Random.Range(10, 20)), Quaternion.identity);
     }
 }

@@ -117,8 +117,7 @@ public class MenuTests : SceneTest
         GameObject other = Make("Title");
         SceneManager.LoadScene("MainScreen");
         PlayerLoop.Step();
-        Assert.True(first != null);
-        Assert.True(first.GetComponent<MusicPlayer>() == null);
+        Assert.True(first == null);
         Assert.Same(player, MusicPlayer.instance);
         Assert.True(second != null);
         Assert.True(other == null);
