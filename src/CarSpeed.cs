@@ -13,9 +13,9 @@ public class CarSpeed : MonoBehaviour
     public float[] Times;
     public float[] Speeds;
     private int Current = 0;
-    private bool G;
-    private bool E;
-    private bool T;
+    private bool Reached400;
+    private bool Reached250;
+    private bool Reached150;
     public float CurrentSpeed;
     private Coroutine SpeedChange;
     void Awake()
@@ -35,26 +35,26 @@ public class CarSpeed : MonoBehaviour
         }
         else if (ScoreManager.Score >= 400)
         {
-            if (!G)
+            if (!Reached400)
             {
-                ChangeSpeed(85, 06);
-                G = true;
+                ChangeSpeed(85, 6);
+                Reached400 = true;
             }
         }
         else if (ScoreManager.Score >= 250)
         {
-            if (!E)
+            if (!Reached250)
             {
-                ChangeSpeed(70, 07);
-                E = true;
+                ChangeSpeed(70, 7);
+                Reached250 = true;
             }
         }
         else if (ScoreManager.Score >= 150)
         {
-            if (!T)
+            if (!Reached150)
             {
-                ChangeSpeed(58, 06);
-                T = true;
+                ChangeSpeed(58, 6);
+                Reached150 = true;
             }
         }
         // Moves the truck forward at CurrentSpeed * 0.1 units per second, e.g. 5 units/s at speed
@@ -62,39 +62,39 @@ public class CarSpeed : MonoBehaviour
         GameObject.FindGameObjectWithTag("FireTruckBody").transform.Translate(0, 0, CurrentSpeed * Time.deltaTime * 0.1f);
     }
 
-    public void ChangeSpeed(float S, float CSS)
+    public void ChangeSpeed(float Target, float Rate)
     {
         // Only one ramp runs at a time. A new target replaces the old ramp, starting from the
         // current speed.
         if (SpeedChange != null)
             StopCoroutine(SpeedChange);
-        SpeedChange = StartCoroutine(Change(S,CSS));
+        SpeedChange = StartCoroutine(Change(Target, Rate));
     }
 
-    IEnumerator Change(float S, float CSS)
+    IEnumerator Change(float Target, float Rate)
     {
-        // Speed rises by CSS * 0.25..0.35 per second, so 0 to 50 at CSS 20 takes about 7 to 10
+        // Speed rises by Rate * 0.25..0.35 per second, so 0 to 50 at Rate 20 takes about 7 to 10
         // seconds. The ramp stops within 0.5 of the target and then snaps to it.
-        while (CurrentSpeed < S - 0.5)
+        while (CurrentSpeed < Target - 0.5)
         {
-            CurrentSpeed += CSS * Random.Range(0.5f, 0.7f) * Time.deltaTime * 0.5f;
+            CurrentSpeed += Rate * Random.Range(0.5f, 0.7f) * Time.deltaTime * 0.5f;
             yield return 0;
             
         }
-        while (CurrentSpeed > S + 0.5)
+        while (CurrentSpeed > Target + 0.5)
         {
-            CurrentSpeed -= CSS * Random.Range(0.5f, 0.4f) * Time.deltaTime * 0.5f;
+            CurrentSpeed -= Rate * Random.Range(0.5f, 0.4f) * Time.deltaTime * 0.5f;
             yield return 0;
         }
-        CurrentSpeed = S;
+        CurrentSpeed = Target;
         yield return null;
     }
 
-    IEnumerator FadeIn(CanvasGroup T)
+    IEnumerator FadeIn(CanvasGroup Group)
     {
-        while (T.alpha < 1)
+        while (Group.alpha < 1)
         {
-            T.alpha += 0.5f * Time.deltaTime;
+            Group.alpha += 0.5f * Time.deltaTime;
             yield return 0;
         }
         yield return null;
