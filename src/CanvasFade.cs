@@ -13,11 +13,11 @@ public class CanvasFade : MonoBehaviour
     public float FadeOutSpeed;
     public float Length;
     public string NextSceneName;
-    private CanvasGroup T;
+    private CanvasGroup Group;
     private bool FadingOut;
     void Start()
     {
-        T = GetComponent<CanvasGroup>();
+        Group = GetComponent<CanvasGroup>();
         StartCoroutine(FadeIn(FadeInSpeed));
     }
 
@@ -34,23 +34,23 @@ public class CanvasFade : MonoBehaviour
 
         }
     }
-    IEnumerator FadeIn(float S)
+    IEnumerator FadeIn(float Speed)
     {
-        // CanvasGroup clamps alpha to 0..1, so the loop ends at exactly 1. At S = 0.5 a full fade
+        // CanvasGroup clamps alpha to 0..1, so the loop ends at exactly 1. At Speed 0.5 a full fade
         // takes about two seconds.
-        while(T.alpha < 1)
+        while(Group.alpha < 1)
         {
-            T.alpha += S * Time.deltaTime;
+            Group.alpha += Speed * Time.deltaTime;
             yield return 0;
         }
         yield return null;
     }
 
-    IEnumerator FadeOut(float S)
+    IEnumerator FadeOut(float Speed)
     {
-        while (T.alpha > 0)
+        while (Group.alpha > 0)
         {
-            T.alpha -= S * Time.deltaTime;
+            Group.alpha -= Speed * Time.deltaTime;
             yield return 0;
         }
         // The scene loads only after alpha reaches 0, so a FadeOutSpeed of zero never loads it.

@@ -22,19 +22,19 @@ public class CarsGenerator : MonoBehaviour
         if(Timer <= 0)
         {
             Timer = 3;
-            int S = Random.Range(0, Cars.Length);
-            // The integer Random.Range excludes its upper bound, so P is 0..3 and the lanes are x
-            // = 0, -1, -2, -3.
-            int P = Random.Range(0, 4);
-            GameObject Car3 = Instantiate(Cars[S], new Vector3(-P, 0, -2), Quaternion.identity);
+            int CarIndex = Random.Range(0, Cars.Length);
+            // The integer Random.Range excludes its upper bound, so Lane is 0..3 and the lanes are
+            // x = 0, -1, -2, -3.
+            int Lane = Random.Range(0, 4);
+            Instantiate(Cars[CarIndex], new Vector3(-Lane, 0, -2), Quaternion.identity);
 
         }
     }
-    IEnumerator FadeOut(CanvasGroup D)
+    IEnumerator FadeOut(CanvasGroup Group)
     {
-        while (D.alpha > 0)
+        while (Group.alpha > 0)
         {
-            D.alpha -= 0.3f * Time.deltaTime;
+            Group.alpha -= 0.3f * Time.deltaTime;
             yield return 0;
         }
         yield return null;

@@ -77,9 +77,9 @@ public class EnemyCar : MonoBehaviour
         Destroy(CoinSound.instance);
         // Score survives scene loads, so it is cleared here.
         ScoreManager.Score = 0;
-        GameObject.FindGameObjectWithTag("MainCamera").transform.GetChild(0).transform.GetChild(1).gameObject.SetActive(true);
+        GameObject.FindGameObjectWithTag("MainCamera").transform.GetChild(0).GetChild(1).gameObject.SetActive(true);
         // Fades the camera's first child canvas in at 0.5 per second, about two seconds from zero.
-        StartCoroutine(FadeIn(GameObject.FindGameObjectWithTag("MainCamera").transform.GetChild(0).gameObject.GetComponent<CanvasGroup>()));
+        StartCoroutine(FadeIn(GameObject.FindGameObjectWithTag("MainCamera").transform.GetChild(0).GetComponent<CanvasGroup>()));
     }
 
     private void OnTriggerEnter(Collider other)
@@ -91,12 +91,12 @@ public class EnemyCar : MonoBehaviour
         }
     }
 
-    IEnumerator FadeIn(CanvasGroup T)
+    IEnumerator FadeIn(CanvasGroup Group)
     {
-        while(T.alpha < 1)
+        while(Group.alpha < 1)
         {
-            T.alpha += 0.5f * Time.deltaTime;
-            if(T.alpha > 0.5)
+            Group.alpha += 0.5f * Time.deltaTime;
+            if(Group.alpha > 0.5)
             {
                 // Once the fade passes half alpha, the player is moved to y = 1000, far above the
                 // scene.

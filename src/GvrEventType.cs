@@ -1,6 +1,6 @@
 using UnityEngine;
 
-/// Represents the types of event types k=that can be received.
+/// Represents the types of event types that can be received.
 public enum GvrEventType {
   /// Invalid/Unknown event.
   /// @note Never returned by any API method.

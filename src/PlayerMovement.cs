@@ -7,8 +7,8 @@ public class PlayerMovement : MonoBehaviour
     {
         // rotation.z is a quaternion component, not degrees. A 30 degree roll gives about 0.26,
         // which steers the truck about 1 unit per second sideways.
-        float P = transform.rotation.z;
+        float Roll = transform.rotation.z;
 
-        GameObject.FindGameObjectWithTag("FireTruckBody").transform.Translate(-P * Time.deltaTime * 4, 0, 0);
+        GameObject.FindGameObjectWithTag("FireTruckBody").transform.Translate(-Roll * Time.deltaTime * 4, 0, 0);
     }
 }
