@@ -11,15 +11,15 @@ public class TownKitTrigger : MonoBehaviour
     public GameObject[] Coin;
     private void Awake()
     {
-        GenerateCar();
+        GenerateCarsAndCoins();
     }
     private void OnTriggerEnter(Collider other)
     {
         // Matches by name, so other colliders are ignored.
         if (other.gameObject.name == "FireTruckBody")
         {
-            GameObject R = Instantiate(TownKit, new Vector3(L.position.x, L.position.y, L.position.z + 40), Quaternion.identity);
-            R.name = "TownKit";
+            GameObject NextKit = Instantiate(TownKit, new Vector3(L.position.x, L.position.y, L.position.z + 40), Quaternion.identity);
+            NextKit.name = "TownKit";
             // Below speed 40 the old piece stays 15 seconds instead of 10.
             if (CarSpeed.Instance.CurrentSpeed < 40)
             {
@@ -39,20 +39,20 @@ public class TownKitTrigger : MonoBehaviour
     /// Places two cars at z + 20 and z + 15 of the TownKit prefab's position, then two coins of one
     /// type at z + 10..19. The coins may share a lane.
     /// </summary>
-    void GenerateCar()
+    void GenerateCarsAndCoins()
     {
-        int I = Random.Range(0, Cars.Length);
-        int P = Random.Range(0, 4);
-        GameObject Car3 = Instantiate(Cars[I], new Vector3(-P, Cars[I].transform.position.y, TownKit.transform.position.z + 20), Quaternion.identity);
-        I = Random.Range(0, Cars.Length);
+        int CarIndex = Random.Range(0, Cars.Length);
+        int Lane = Random.Range(0, 4);
+        Instantiate(Cars[CarIndex], new Vector3(-Lane, Cars[CarIndex].transform.position.y, TownKit.transform.position.z + 20), Quaternion.identity);
+        CarIndex = Random.Range(0, Cars.Length);
         // Redraws until the lane differs from the first car's, so the two cars never share a lane.
-        for (int edit = P; edit == P;)
-            P = Random.Range(0, 4);
-        Car3 = Instantiate(Cars[I], new Vector3(-P, Cars[I].transform.position.y, TownKit.transform.position.z + 15), Quaternion.identity);
-        P = Random.Range(0, 4);
-        int E = Random.Range(0, Coin.Length);
-        Car3 = Instantiate(Coin[E], new Vector3(-P, Coin[E].transform.position.y, TownKit.transform.position.z + Random.Range(10,20)), Quaternion.identity);
-        P = Random.Range(0, 4);
-        Car3 = Instantiate(Coin[E], new Vector3(-P, Coin[E].transform.position.y, TownKit.transform.position.z + Random.Range(10, 20)), Quaternion.identity);
+        for (int FirstLane = Lane; FirstLane == Lane;)
+            Lane = Random.Range(0, 4);
+        Instantiate(Cars[CarIndex], new Vector3(-Lane, Cars[CarIndex].transform.position.y, TownKit.transform.position.z + 15), Quaternion.identity);
+        Lane = Random.Range(0, 4);
+        int CoinIndex = Random.Range(0, Coin.Length);
+        Instantiate(Coin[CoinIndex], new Vector3(-Lane, Coin[CoinIndex].transform.position.y, TownKit.transform.position.z + Random.Range(10,20)), Quaternion.identity);
+        Lane = Random.Range(0, 4);
+        Instantiate(Coin[CoinIndex], new Vector3(-Lane, Coin[CoinIndex].transform.position.y, TownKit.transform.position.z + Random.Range(10, 20)), Quaternion.identity);
     }
 }
